@@ -22,15 +22,16 @@ public class GridObject : MonoBehaviour
 
 	public Vector3 m_targetPosition;
 
+	private bool m_hasTarget;
+
 	public objectType m_type;
 
 	public float m_movementPerSecond = 5f;
 
 	protected virtual void Update()
 	{
-		// A zero target means no target has been set yet, so an object placed exactly at the world
-		// origin never glides there.
-		if (base.transform.position != m_targetPosition && m_targetPosition != Vector3.zero)
+		// Nothing glides until UpdatePosition has set a target.
+		if (base.transform.position != m_targetPosition && m_hasTarget)
 		{
 			// Lerp only approaches the target, so it is snapped once closer than about 0.03 units.
 			if (Vector3.SqrMagnitude(base.transform.position - m_targetPosition) < 0.001f)
@@ -101,6 +102,7 @@ public class GridObject : MonoBehaviour
 			float x = m_position.x + 1f - (float)m_level.m_width / 2f;
 			float y = -1f - m_position.y + (float)m_level.m_height / 2f;
 			m_targetPosition = new Vector3(x, y, base.transform.position.z);
+			m_hasTarget = true;
 		}
 	}
 }
