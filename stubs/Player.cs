@@ -4,11 +4,11 @@ using UnityEngine;
 
 public static class Player
 {
-	public static GameManager LoadScene()
+	public static void LoadScene()
 	{
 		Engine.s_objects.Clear();
 		new GameObject().AddComponent<Camera>();
-		return new GameObject().AddComponent<GameManager>();
+		new GameObject().AddComponent<GameManager>();
 	}
 
 	private static void Main()
