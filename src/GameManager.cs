@@ -41,7 +41,6 @@ public class GameManager : MonoBehaviour
 	public void AddScore(int value)
 	{
 		m_score += value;
-		Debug.Log("Score: " + m_score);
 	}
 
 	public void ChangeLevel(bool goToNext)

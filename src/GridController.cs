@@ -40,13 +40,11 @@ public class GridController : MonoBehaviour
 		{
 			for (int x = 0; x < m_width; x++)
 			{
-				if (map[y][x] == '#')
-				{
-					continue;
-				}
-				Place<GridObject>(x, y, gridLayer.TRIGGERS, objectType.STATIC);
 				switch (map[y][x])
 				{
+				case '#':
+					Place<GridObject>(x, y, gridLayer.OBJECTS, objectType.STATIC);
+					break;
 				case 'p':
 					m_start = new Vector2(x, y);
 					break;

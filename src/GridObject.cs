@@ -77,8 +77,8 @@ public class GridObject : MonoBehaviour
 			if (component != null)
 			{
 				gridLayer layer = component.m_layer;
-				// Only trigger-layer objects are stepped onto; anything else is pushed and the
-				// mover stays put.
+				// Trigger-layer objects are stepped onto, as empty cells are; anything else is
+				// pushed and the mover stays put.
 				if (layer == gridLayer.TRIGGERS)
 				{
 					m_level.SetObjectAt(m_position.x, m_position.y, null, m_layer);
@@ -90,6 +90,12 @@ public class GridObject : MonoBehaviour
 					component.Push(this);
 				}
 			}
+		}
+		else
+		{
+			m_level.SetObjectAt(m_position.x, m_position.y, null, m_layer);
+			m_position = newPos;
+			m_level.SetObjectAt(m_position.x, m_position.y, base.gameObject, m_layer);
 		}
 	}
 

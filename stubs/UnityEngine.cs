@@ -150,7 +150,6 @@ namespace UnityEngine
 		internal static void Call(Component component, string method) =>
 			component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
 
-		// The key is down for this frame only.
 		public static void Frame(float deltaTime, KeyCode key = KeyCode.None)
 		{
 			Time.deltaTime = deltaTime;
