@@ -101,12 +101,12 @@ public class GridObject : MonoBehaviour
 
 	public void UpdatePosition()
 	{
-		if ((bool)m_level)
+		if (m_level)
 		{
 			// Grid cells map to world units centred on the level, with y flipped; in a 10-wide
 			// level, column 0 lands at x = -4.
-			float x = m_position.x + 1f - (float)m_level.m_width / 2f;
-			float y = -1f - m_position.y + (float)m_level.m_height / 2f;
+			float x = m_position.x + 1f - m_level.m_width / 2f;
+			float y = -1f - m_position.y + m_level.m_height / 2f;
 			m_targetPosition = new Vector3(x, y, base.transform.position.z);
 			m_hasTarget = true;
 		}
