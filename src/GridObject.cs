@@ -73,13 +73,12 @@ public class GridObject : MonoBehaviour
 		GameObject objectAt = m_level.GetObjectAt(newPos.x, newPos.y, gridLayer.COUNT);
 		if (objectAt != null)
 		{
-			GridObject component = objectAt.GetComponent<GridObject>();
-			if (component != null)
+			GridObject occupant = objectAt.GetComponent<GridObject>();
+			if (occupant != null)
 			{
-				gridLayer layer = component.m_layer;
 				// Trigger-layer objects are stepped onto, as empty cells are; anything else is
 				// pushed and the mover stays put.
-				if (layer == gridLayer.TRIGGERS)
+				if (occupant.m_layer == gridLayer.TRIGGERS)
 				{
 					m_level.SetObjectAt(m_position.x, m_position.y, null, m_layer);
 					m_position = newPos;
@@ -87,7 +86,7 @@ public class GridObject : MonoBehaviour
 				}
 				else
 				{
-					component.Push(this);
+					occupant.Push(this);
 				}
 			}
 		}
